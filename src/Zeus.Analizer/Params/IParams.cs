@@ -1,0 +1,9 @@
+namespace Zeus.Analizer.Params
+{
+    /// <summary>
+    /// Parametry analizy
+    /// </summary>
+    public interface IParams
+    {
+    }
+}
