@@ -20,7 +20,7 @@ namespace Meltalix.DB
                 map.Key(key => key.Column(member.GetContainerEntity(inspector).Name));
                 map.Cascade(Cascade.All);
             };
-            var encje = typeof(Mapowanie).Assembly.GetTypes().Where(t => t.Namespace == typeof(Zestaw).Namespace || t.Namespace == typeof(Kontrahent).Namespace);
+            var encje = new[] { typeof(Zestaw), typeof(Kontrahent) }.SelectMany(encja => encja.Assembly.GetTypes().Where(t => t.Namespace == encja.Namespace));
             return mapper.CompileMappingFor(encje);
         }
     }
