@@ -28,10 +28,10 @@ namespace Zeus.Analizer
             var start = CustomDateTime.FirstMonthDay(rp.Okres);
             var end = CustomDateTime.EndDay(CustomDateTime.LastMonthDay(start));
 
-            var wysycki = contextApp.DbSession.Query<WysylkaZeusStat>().Where(x => x.DataWysylki >= start && x.DataWysylki <= end).ToList();
+            var wysylki = contextApp.DbSession.Query<WysylkaZeusStat>().Where(x => x.DataWysylki >= start && x.DataWysylki <= end).ToList();
 
-            Result.IloscDok = wysycki.Sum(c => c.IloscWyslanych);
-            var span = TimeSpan.FromSeconds(wysycki.Sum(x => x.TotalSeconds));
+            Result.IloscDok = wysylki.Sum(c => c.IloscWyslanych);
+            var span = TimeSpan.FromSeconds(wysylki.Sum(x => x.TotalSeconds));
             Result.CzasPracy = span.Days*24 + span.Hours + ":" + span.Minutes.ToString("00") + ":" + span.Seconds.ToString("00");
         }
     }
