@@ -10,7 +10,7 @@ namespace Zeus.Analizer.Items
         public string PlatnikNazwa { get; set; } = string.Empty;
         public int IloscPracownikow { get; set; }
 
-        public double SredniaIloscPrac => Math.Round(Convert.ToDouble(IloscPracownikow) / Convert.ToDouble(12),0, MidpointRounding.AwayFromZero);
+        public double SredniaIloscPrac => Math.Round(Convert.ToDouble(IloscPracownikow) / 12,0, MidpointRounding.AwayFromZero);
         public string IwaWymagane => SredniaIloscPrac >= 10 ? "TAK" : "NIE";
 
         public override string ToString()
